@@ -26,7 +26,7 @@ GameObject TerrainModifierAt(float distance, bool playerMade, bool level, bool s
 TerrainModifierAt(1, true, true, false);
 TerrainModifierAt(2, true, false, true).AddComponent<WearNTear>();
 TerrainModifierAt(3, false, true, false);
-TerrainModifierAt(6, true, true, false);
+TerrainModifierAt(4.5f, true, true, false);
 player.RemovePiece();
 Console.WriteLine($"Terrain modifiers left: {UnityEngine.Object.Live.OfType<TerrainModifier>().Count()}");
 var wolf = new BaseAI { m_character = new Character() };
