@@ -19,11 +19,11 @@ namespace TordeRia.RemoveTerrainModifiers
             if (Vector3.Distance(raycastHit.point, __instance.m_eye.position) > __instance.m_maxPlaceDistance)
                 return true;
 
-            if ((raycastHit.collider.GetComponentInParent<Piece>() != null) || !(bool)raycastHit.collider.GetComponent<Heightmap>())
+            if ((raycastHit.collider.GetComponentInParent<Piece>() != null) || !raycastHit.collider.GetComponent<Heightmap>())
                 return true;
 
             var modifiers = new List<TerrainModifier>();
-            _ = typeof(TerrainModifier).GetMethod("GetModifiers", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { raycastHit.point, Plugin.Radius, modifiers, null });
+            typeof(TerrainModifier).GetMethod("GetModifiers", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { raycastHit.point, Plugin.Radius, modifiers, null });
             Plugin.Log.LogDebug($"modifiers: {modifiers.Count}");
             foreach (var modifier in modifiers)
                 if (modifier.m_playerModifiction)
@@ -33,7 +33,7 @@ namespace TordeRia.RemoveTerrainModifiers
                         if (netView == null)
                             continue;
                         var wearNTear = modifier.GetComponent<WearNTear>();
-                        if ((bool)wearNTear)
+                        if (wearNTear)
                             wearNTear.Remove();
                         else
                         {

@@ -24,8 +24,8 @@ namespace TordeRia.RemoveTerrainModifiers
 
             Log = Logger;
 
-            Radius = Mathf.Max(0, base.Config.Bind(ConfigSectionName, nameof(Radius), 4f, "Removal radius.").Value);
-            KeyCode = base.Config.Bind(ConfigSectionName, nameof(KeyCode), KeyCode.LeftShift, "KeyCode of a key to hold along with your deconstruction key (can be set to None to use just the deconstruction key).").Value;
+            Radius = Mathf.Max(0, Config.Bind(ConfigSectionName, nameof(Radius), 4f, "Removal radius.").Value);
+            KeyCode = Config.Bind(ConfigSectionName, nameof(KeyCode), KeyCode.LeftShift, "KeyCode of a key to hold along with your deconstruction key (can be set to None to use just the deconstruction key).").Value;
         }
 
         public void OnDestroy()
